@@ -73,13 +73,13 @@ namespace drateren.Plugins
             var item = new ToolStripLabel();
             item.AutoSize = true;
             item.AutoToolTip = true;
-            item.ToolTipText = ParentOperator.FrameworkLanguage == PluginBase.Language.CHS ? "PES2012修改器监测状态" : "PES2012 editor detection";
-            item.Text = ParentOperator.FrameworkLanguage == PluginBase.Language.CHS ? "尚未读取游戏" : "Game unload.";
+            item.ToolTipText = ParentOperator.FrameworkLanguage == PluginBase.Language.Chinese ? "PES2012修改器监测状态" : "PES2012 editor detection";
+            item.Text = ParentOperator.FrameworkLanguage == PluginBase.Language.Chinese ? "尚未读取游戏" : "Game unload.";
             this.StatusItem = item;
             // The label is created before the form because the form receives it to report
             // detection status.
             Status.Items.Add(StatusItem);
-            if (ParentOperator.FrameworkLanguage == PluginBase.Language.CHS)
+            if (ParentOperator.FrameworkLanguage == PluginBase.Language.Chinese)
                 this.window = new PES2012MainForm(StatusItem);
             else
                 this.window = new PES2012MainForm(StatusItem);
@@ -109,17 +109,17 @@ namespace drateren.Plugins
         private void BuildMenu()
         {
             ToolStripMenuItem root;
-            var name = ParentOperator.FrameworkLanguage == PluginBase.Language.CHS ? "更新" : "Update";
+            var name = ParentOperator.FrameworkLanguage == PluginBase.Language.Chinese ? "更新" : "Update";
             // The root is looked up by Name, so plugins sharing the same language reuse one Update
             // menu instead of each adding its own; the key changes with the host language.
             if (Menu.Items.ContainsKey(name))
                 root = (Menu.Items[name] as ToolStripMenuItem);
             else
             {
-                root = new ToolStripMenuItem() { Name = name, Text = ParentOperator.FrameworkLanguage == PluginBase.Language.CHS ? "更新(&U)" : "&Update" };
+                root = new ToolStripMenuItem() { Name = name, Text = ParentOperator.FrameworkLanguage == PluginBase.Language.Chinese ? "更新(&U)" : "&Update" };
                 Menu.Items.Add(root);
             }
-            var item = new ToolStripMenuItem() { Text = ParentOperator.FrameworkLanguage == PluginBase.Language.CHS ? "检查PES2012修改器更新" : "Check updates for PES2012 editor" };
+            var item = new ToolStripMenuItem() { Text = ParentOperator.FrameworkLanguage == PluginBase.Language.Chinese ? "检查PES2012修改器更新" : "Check updates for PES2012 editor" };
             item.Click += new EventHandler(item_Click);
             root.DropDownItems.Add(item);
         }

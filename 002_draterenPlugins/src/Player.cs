@@ -200,7 +200,7 @@ namespace drateren.Plugins
             // BasicAttr lists the fields that share one layout: a single byte whose low 7 bits
             // hold the value. Total, Nation and the packed fields at 0x1A and 0x1B are kept out of
             // this list because they are read and written with their own bit layouts.
-            DataValue<int>[] items = new DataValue<int>[] { this._AgeData, this._AttackData, this._DefenceData, this._BalanceData, this._PhisicalData, this._MaxSpeedData, this._SpeedUpData, this._ResponseData, this._BallSpeedData, this._ShortPassExactData, this._LongPassExactData, this._LongPassSpeedData, this._ShortPassSpeedData, this._ShootExactData, this._ShootPowerData, this._FreeKickData, this._TurnData, this._HeadData, this._JumpData, this._SkillData, this._WillPowerData, this._GKValueData };
+            DataValue<int>[] items = new DataValue<int>[] { this._AgeData, this._AttackData, this._DefenceData, this._BalanceData, this._PhisicalData, this._MaxSpeedData, this._SpeedUpData, this._ResponseData, this._ControlBallData, this._BallSpeedData, this._ShortPassExactData, this._LongPassExactData, this._LongPassSpeedData, this._ShortPassSpeedData, this._ShootExactData, this._ShootPowerData, this._FreeKickData, this._TurnData, this._HeadData, this._JumpData, this._SkillData, this._WillPowerData, this._GKValueData };
             attributes.AddRange(items);
         }
 
@@ -267,8 +267,8 @@ namespace drateren.Plugins
         {
             return new Player { Name = this.Name, Nation = this.Nation, ShirtName = this.ShirtName, 
                 Age = this.Age, AMF = this.AMF, Attack = this.Attack, Balance = this.Balance, 
-                BallSpeed = this.BallSpeed, BaseAddress = this.BaseAddress, LMFData = this.LMFData, 
-                RMFData = this.RMFData, CB = this.CB, CF = this.CF, ControlBall = this.ControlBall, 
+                BallSpeed = this.BallSpeed, BaseAddress = this.BaseAddress, NameAddress = this.NameAddress, LMF = this.LMF, 
+                RMF = this.RMF, LWF = this.LWF, RWF = this.RWF, CB = this.CB, CF = this.CF, ControlBall = this.ControlBall, 
                 Defence = this.Defence, DMF = this.DMF, FreeKick = this.FreeKick, GK = this.GK, 
                 GKValue = this.GKValue, Head = this.Head, Height = this.Height, Hidden_Assistance = this.Hidden_Assistance, 
                 Hidden_Beattheoffsidetrap = this.Hidden_Beattheoffsidetrap, Hidden_Dribbin = 
@@ -289,9 +289,9 @@ namespace drateren.Plugins
                 ShootExact = this.ShootExact, ShootPower = this.ShootPower, ShortPassExact = this.ShortPassExact, 
                 ShortPassSpeed = this.ShortPassSpeed, Skill = this.Skill, SpeedUp = this.SpeedUp, SS = this.SS, 
                 State = this.State, SW = this.SW, Total = this.Total, Turn = this.Turn, UnusedFootExact = 
-                this.UnusedFootExact, UnusedFootUse = this.UnusedFootUse, UsedFeet = this.UsedFeet, LBData 
-                = this.LBData, RBData = this.RBData, WillPower = this.WillPower, _进攻意识 = this._进攻意识,
-                     _防守意识 = this._防守意识, 竞技状态 = this.竞技状态 };
+                this.UnusedFootExact, UnusedFootUse = this.UnusedFootUse, UsedFeet = this.UsedFeet, LB 
+                = this.LB, RB = this.RB, WillPower = this.WillPower, 进攻意识 = this._进攻意识.Value,
+                     防守意识 = this._防守意识.Value };
         }
 
         /// <summary>
@@ -462,35 +462,23 @@ namespace drateren.Plugins
             this.S05 = (num & 1) == 1;
             this.S14 = (num & 0x10) == 0x10;
             this.P01 = this.读与80值(this.BaseAddress + 0x23);
-            // Bit i of byte 0x24 becomes entry i, for bits 0 to 6.
+            // Bits 0 to 6 of byte 0x24 become P02 to P08.
             List<bool> list = this.连续的复选框(this.ReadMemory(this.BaseAddress + 0x24, 1), 7);
-            bool[] flags = new bool[7];
-            flags[0] = this.P02;
-            flags[1] = this.P03;
-            flags[2] = this.P04;
-            flags[3] = this.P05;
-            flags[4] = this.P06;
-            flags[5] = this.P07;
-            flags[6] = this.P08;
-            bool[] flagArray = flags;
-            for (int i = 0; i < list.Count; i++)
-            {
-                flagArray[i] = list[i];
-            }
-            // Bits 0-5 of byte 0x25 become entries 0 to 5.
+            this.P02 = list[0];
+            this.P03 = list[1];
+            this.P04 = list[2];
+            this.P05 = list[3];
+            this.P06 = list[4];
+            this.P07 = list[5];
+            this.P08 = list[6];
+            // Bits 0-5 of byte 0x25 become P09 to P14.
             list = this.连续的复选框(this.ReadMemory(this.BaseAddress + 0x25, 1), 6);
-            bool[] flagArray2 = new bool[6];
-            flagArray2[0] = this.P09;
-            flagArray2[1] = this.P10;
-            flagArray2[2] = this.P11;
-            flagArray2[3] = this.P12;
-            flagArray2[4] = this.P13;
-            flagArray = flagArray2;
-            flagArray[5] = this.P14;
-            for (int j = 0; j < list.Count; j++)
-            {
-                flagArray[j] = list[j];
-            }
+            this.P09 = list[0];
+            this.P10 = list[1];
+            this.P11 = list[2];
+            this.P12 = list[3];
+            this.P13 = list[4];
+            this.P14 = list[5];
             num = this.ReadMemory(this.BaseAddress + 0x27, 1);
             this.P15 = (num & 1) == 1;
             this.P16 = (num & 2) == 2;
@@ -563,13 +551,13 @@ namespace drateren.Plugins
             Common.MemoryOperator.WriteMemoryValue(num, this.GameName, num2, 1);
 
             num = this.BaseAddress + _进攻意识.Address;
-            // Reads the current byte so that bit 7 (P18) and the other bits survive. The new 2-bit
-            // value is ORed into it.
-            num2 = this.ReadMemory(num, 1) | this._进攻意识.Value;
+            // Reads the current byte and clears bits 0-1, so that bit 7 (P18) and the other bits
+            // survive and the new 2-bit value replaces the old one.
+            num2 = (this.ReadMemory(num, 1) & ~3) | this._进攻意识.Value;
             Common.MemoryOperator.WriteMemoryValue(num, this.GameName, num2, 1);
 
             num = this.BaseAddress + _防守意识.Address;
-            num2 = this.ReadMemory(num, 1) | this._防守意识.Value;
+            num2 = (this.ReadMemory(num, 1) & ~3) | this._防守意识.Value;
             Common.MemoryOperator.WriteMemoryValue(num, this.GameName, num2, 1);
         }
 
@@ -1978,8 +1966,8 @@ namespace drateren.Plugins
         {
             get
             {
-                // Same clamp on read as 进攻意识. The stored value is what SaveComboBox ORs into byte
-                // 0x05.
+                // Same clamp on read as 进攻意识. The stored value is what SaveComboBox writes into bits
+                // 0-1 of byte 0x05.
                 return this._防守意识.Value > this._防守意识.MaxValue ?
                     _防守意识.MaxValue : _防守意识.Value;
             }
