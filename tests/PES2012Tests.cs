@@ -25,7 +25,7 @@ namespace drateren.Plugins.Tests
 
         public void Dispose()
         {
-            if (this.host != null)
+            if (this.host != null && !this.host.IsDisposed)
                 this.host.Close();
             this.StopGame();
             File.Delete(this.image);
