@@ -245,7 +245,10 @@ namespace drateren.Plugins.Tests
             {
                 Name = "A", LWF = true, RWF = true, LMF = true, RMF = true, LB = true, RB = true, State = 4, 进攻意识 = 2, 防守意识 = 1
             };
+            var cmf = typeof(Player).GetField("CMFData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            ((Data<bool>)cmf.GetValue(original)).Value = true;   // CMF has no property; Load sets it
             Player copy = original.CopyNew();
+            Assert.True(((Data<bool>)cmf.GetValue(copy)).Value);
             foreach (var property in typeof(Player).GetProperties())
                 Assert.Equal(property.GetValue(original), property.GetValue(copy));
             foreach (string field in new[] { "BaseAddress", "NameAddress" })

@@ -126,11 +126,13 @@ namespace drateren.Plugins
 
         void item_Click(object sender, EventArgs e)
         {
-            var p = new System.Diagnostics.Process();
-            p.StartInfo.FileName = "iexplore.exe";
-            p.StartInfo.Arguments = "http://www.forum.example/thread-201110-1-1.html";
-            // Start throws if iexplore.exe cannot be launched; nothing here catches it.
-            p.Start();
+            using (var p = new System.Diagnostics.Process())
+            {
+                p.StartInfo.FileName = "iexplore.exe";
+                p.StartInfo.Arguments = "http://www.forum.example/thread-201110-1-1.html";
+                // Start throws if iexplore.exe cannot be launched; nothing here catches it.
+                p.Start();
+            }
         }
     }
 }

@@ -268,7 +268,7 @@ namespace drateren.Plugins
             return new Player { Name = this.Name, Nation = this.Nation, ShirtName = this.ShirtName, 
                 Age = this.Age, AMF = this.AMF, Attack = this.Attack, Balance = this.Balance, 
                 BallSpeed = this.BallSpeed, BaseAddress = this.BaseAddress, NameAddress = this.NameAddress, LMF = this.LMF, 
-                RMF = this.RMF, LWF = this.LWF, RWF = this.RWF, CB = this.CB, CF = this.CF, ControlBall = this.ControlBall, 
+                RMF = this.RMF, LWF = this.LWF, RWF = this.RWF, CMFData = { Value = this.CMFData.Value }, CB = this.CB, CF = this.CF, ControlBall = this.ControlBall, 
                 Defence = this.Defence, DMF = this.DMF, FreeKick = this.FreeKick, GK = this.GK, 
                 GKValue = this.GKValue, Head = this.Head, Height = this.Height, Hidden_Assistance = this.Hidden_Assistance, 
                 Hidden_Beattheoffsidetrap = this.Hidden_Beattheoffsidetrap, Hidden_Dribbin = 
