@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace drateren.Plugins
@@ -70,12 +69,11 @@ namespace drateren.Plugins
 
         protected override void Initialize()
         {
-            var item = new ToolStripLabel();
-            item.AutoSize = true;
-            item.AutoToolTip = true;
-            item.ToolTipText = ParentOperator.FrameworkLanguage == PluginBase.Language.Chinese ? "PES2012修改器监测状态" : "PES2012 editor detection";
-            item.Text = ParentOperator.FrameworkLanguage == PluginBase.Language.Chinese ? "尚未读取游戏" : "Game unload.";
-            this.StatusItem = item;
+            this.StatusItem = new ToolStripLabel();
+            this.StatusItem.AutoSize = true;
+            this.StatusItem.AutoToolTip = true;
+            this.StatusItem.ToolTipText = ParentOperator.FrameworkLanguage == PluginBase.Language.Chinese ? "PES2012修改器监测状态" : "PES2012 editor detection";
+            this.StatusItem.Text = ParentOperator.FrameworkLanguage == PluginBase.Language.Chinese ? "尚未读取游戏" : "Game unload.";
             // The label is created before the form because the form receives it to report
             // detection status.
             Status.Items.Add(StatusItem);

@@ -1,4 +1,3 @@
-using IS = drateren.Plugins;
 namespace drateren.Plugins
 {
     /// <summary>
