@@ -196,12 +196,10 @@ namespace drateren.Plugins
             this.H_Longshots = new Data<bool>(Convert.ToInt32("18", 0x10));
             this.H_Beattheoffsidetrap = new Data<bool>(Convert.ToInt32("17", 0x10));
             this.H_Prefersideway = new Data<bool>(Convert.ToInt32("19", 0x10));
-            List<DataValue<int>> attributes = this.BasicAttr;
             // BasicAttr lists the fields that share one layout: a single byte whose low 7 bits
             // hold the value. Total, Nation and the packed fields at 0x1A and 0x1B are kept out of
             // this list because they are read and written with their own bit layouts.
-            DataValue<int>[] items = new DataValue<int>[] { this._AgeData, this._AttackData, this._DefenceData, this._BalanceData, this._PhisicalData, this._MaxSpeedData, this._SpeedUpData, this._ResponseData, this._ControlBallData, this._BallSpeedData, this._ShortPassExactData, this._LongPassExactData, this._LongPassSpeedData, this._ShortPassSpeedData, this._ShootExactData, this._ShootPowerData, this._FreeKickData, this._TurnData, this._HeadData, this._JumpData, this._SkillData, this._WillPowerData, this._GKValueData };
-            attributes.AddRange(items);
+            this.BasicAttr.AddRange(new DataValue<int>[] { this._AgeData, this._AttackData, this._DefenceData, this._BalanceData, this._PhisicalData, this._MaxSpeedData, this._SpeedUpData, this._ResponseData, this._ControlBallData, this._BallSpeedData, this._ShortPassExactData, this._LongPassExactData, this._LongPassSpeedData, this._ShortPassSpeedData, this._ShootExactData, this._ShootPowerData, this._FreeKickData, this._TurnData, this._HeadData, this._JumpData, this._SkillData, this._WillPowerData, this._GKValueData });
         }
 
         /// <summary>
@@ -300,18 +298,18 @@ namespace drateren.Plugins
         /// </summary>
         private List<byte> GetName(int addr)
         {
-            byte num2 = 0;
-            List<byte> list = new List<byte>(10);
-            int num = 0;
+            byte value;
+            List<byte> bytes = new List<byte>(10);
+            int count = 0;
             do
             {
-                num2 = (byte) Common.MemoryOperator.ReadMemoryValue(addr, this.GameName, 1);
-                list.Add(num2);
+                value = (byte) Common.MemoryOperator.ReadMemoryValue(addr, this.GameName, 1);
+                bytes.Add(value);
                 addr++;
-                num++;
+                count++;
             }
-            while ((num2 != 0) && (num < 30));
-            return list;
+            while ((value != 0) && (count < 30));
+            return bytes;
         }
 
         /// <summary>
@@ -333,21 +331,16 @@ namespace drateren.Plugins
         /// </summary>
         private void LoadBaseAttributes()
         {
-            int _addr;
-            foreach (DataValue<int> _data in this.BasicAttr)
+            foreach (DataValue<int> data in this.BasicAttr)
             {
-                _addr = BaseAddress + _data.Address;
                 // The & 127 drops bit 7, which belongs to a position or hidden-trait flag at the
                 // same offset, so a set flag does not add 128 to the attribute.
-                _addr = Common.MemoryOperator.ReadMemoryValue(_addr, GameName, 1) & 127;
-                _data.Value = _addr;
+                data.Value = Common.MemoryOperator.ReadMemoryValue(BaseAddress + data.Address, GameName, 1) & 127;
             }
 
-            _addr = BaseAddress + this._TotalData.Address;
             // Total is bits 5 to 12 of the 16-bit word at -8. For example, the word 0x1FE0 shifted
             // right by 5 gives 0xFF, and the & 255 drops anything above bit 12.
-            ushort v = (ushort)((ushort)Common.MemoryOperator.ReadMemoryValue(_addr, GameName, 2) >> 5 & 255);
-            this.Total = v;
+            this.Total = Common.MemoryOperator.ReadMemoryValue(BaseAddress + this._TotalData.Address, GameName, 2) >> 5 & 255;
             LoadComboBox();
         }
 
@@ -381,9 +374,9 @@ namespace drateren.Plugins
         private void LoadHiddenAttr()
         {
             Data<bool>[] hiddenAttrs = this.BuildHiddenAttributes();
-            foreach (Data<bool> Data in hiddenAttrs)
+            foreach (Data<bool> attr in hiddenAttrs)
             {
-                Data.Value = (this.ReadMemory(this.BaseAddress + Data.Address, 1) & 128) == 128;
+                attr.Value = (this.ReadMemory(this.BaseAddress + attr.Address, 1) & 128) == 128;
             }
             this.Hidden_Midway = hiddenAttrs[0].Value;
             this.Hidden_Dribbin = hiddenAttrs[1].Value;
@@ -406,8 +399,7 @@ namespace drateren.Plugins
             Name = Encoding.UTF8.GetString(this.GetName(this.NameAddress).ToArray());
             // The shirt name is stored 46 (0x2E) bytes after the player name. SaveName uses the
             // same distance.
-            int addr = this.NameAddress + 46;
-            ShirtName = Encoding.ASCII.GetString(this.GetName(addr).ToArray());
+            ShirtName = Encoding.ASCII.GetString(this.GetName(this.NameAddress + 46).ToArray());
         }
 
         private void LoadNation()
@@ -422,12 +414,10 @@ namespace drateren.Plugins
         /// </summary>
         private void LoadPosition()
         {
-            Data<bool> position;
             Data<bool>[] positions = this.BuildPositions();
             for (int i = 0; i < positions.Length; i++)
             {
-
-                position = positions[i];
+                Data<bool> position = positions[i];
                 position.Value = (ReadMemory(BaseAddress + position.Address, 1) & 128) == 128;
             }
         }
@@ -440,48 +430,46 @@ namespace drateren.Plugins
         /// </summary>
         private void LoadSkills()
         {
-            int num = this.ReadMemory(this.BaseAddress + 0x24, 1);
-            this.S01 = (num & 1) == 1;
-            this.S02 = (num & 2) == 2;
-            // 30 is 0x1E, which lies between the 0x1D and 0x1F flags read next to it.
-            this.S03 = this.读与80值(this.BaseAddress + 30);
+            int flags = this.ReadMemory(this.BaseAddress + 0x24, 1);
+            this.S01 = (flags & 1) == 1;
+            this.S02 = (flags & 2) == 2;
+            this.S03 = this.读与80值(this.BaseAddress + 0x1e);
             this.S04 = this.读与80值(this.BaseAddress + 0x1d);
-            num = this.ReadMemory(this.BaseAddress + 0x21, 1);
-            this.S06 = (num & 2) == 2;
-            this.S08 = (num & 0x80) == 0x80;
-            this.S09 = (num & 8) == 8;
+            flags = this.ReadMemory(this.BaseAddress + 0x21, 1);
+            this.S06 = (flags & 2) == 2;
+            this.S08 = (flags & 0x80) == 0x80;
+            this.S09 = (flags & 8) == 8;
             this.S10 = this.读与80值(this.BaseAddress + 0x1f);
-            num = this.ReadMemory(this.BaseAddress + 0x22, 1);
-            this.S11 = (num & 2) == 2;
-            this.S12 = (num & 1) == 1;
-            num = this.ReadMemory(this.BaseAddress + 0x23, 1);
-            this.S13 = (num & 0x10) == 0x10;
-            this.S07 = (num & 8) == 8;
-            // 40 is 0x28.
-            num = this.ReadMemory(this.BaseAddress + 40, 1);
-            this.S05 = (num & 1) == 1;
-            this.S14 = (num & 0x10) == 0x10;
+            flags = this.ReadMemory(this.BaseAddress + 0x22, 1);
+            this.S11 = (flags & 2) == 2;
+            this.S12 = (flags & 1) == 1;
+            flags = this.ReadMemory(this.BaseAddress + 0x23, 1);
+            this.S13 = (flags & 0x10) == 0x10;
+            this.S07 = (flags & 8) == 8;
+            flags = this.ReadMemory(this.BaseAddress + 0x28, 1);
+            this.S05 = (flags & 1) == 1;
+            this.S14 = (flags & 0x10) == 0x10;
             this.P01 = this.读与80值(this.BaseAddress + 0x23);
             // Bits 0 to 6 of byte 0x24 become P02 to P08.
-            List<bool> list = this.连续的复选框(this.ReadMemory(this.BaseAddress + 0x24, 1), 7);
-            this.P02 = list[0];
-            this.P03 = list[1];
-            this.P04 = list[2];
-            this.P05 = list[3];
-            this.P06 = list[4];
-            this.P07 = list[5];
-            this.P08 = list[6];
+            List<bool> bits = this.连续的复选框(this.ReadMemory(this.BaseAddress + 0x24, 1), 7);
+            this.P02 = bits[0];
+            this.P03 = bits[1];
+            this.P04 = bits[2];
+            this.P05 = bits[3];
+            this.P06 = bits[4];
+            this.P07 = bits[5];
+            this.P08 = bits[6];
             // Bits 0-5 of byte 0x25 become P09 to P14.
-            list = this.连续的复选框(this.ReadMemory(this.BaseAddress + 0x25, 1), 6);
-            this.P09 = list[0];
-            this.P10 = list[1];
-            this.P11 = list[2];
-            this.P12 = list[3];
-            this.P13 = list[4];
-            this.P14 = list[5];
-            num = this.ReadMemory(this.BaseAddress + 0x27, 1);
-            this.P15 = (num & 1) == 1;
-            this.P16 = (num & 2) == 2;
+            bits = this.连续的复选框(this.ReadMemory(this.BaseAddress + 0x25, 1), 6);
+            this.P09 = bits[0];
+            this.P10 = bits[1];
+            this.P11 = bits[2];
+            this.P12 = bits[3];
+            this.P13 = bits[4];
+            this.P14 = bits[5];
+            flags = this.ReadMemory(this.BaseAddress + 0x27, 1);
+            this.P15 = (flags & 1) == 1;
+            this.P16 = (flags & 2) == 2;
             this.P17 = this.读与80值(this.BaseAddress + 0x16);
             this.P18 = this.读与80值(this.BaseAddress + 0x17);
         }
@@ -490,9 +478,9 @@ namespace drateren.Plugins
         /// The last argument is the width in bytes: 1 and 2 are used throughout, and GetName steps
         /// the address by 1 per 1-byte read. The default reads 4 bytes.
         /// </summary>
-        private int ReadMemory(int addr, int bit = 4)
+        private int ReadMemory(int addr, int size = 4)
         {
-            return Common.MemoryOperator.ReadMemoryValue(addr, this.GameName, bit);
+            return Common.MemoryOperator.ReadMemoryValue(addr, this.GameName, size);
         }
 
         /// <summary>
@@ -515,22 +503,22 @@ namespace drateren.Plugins
         /// </summary>
         private void SaveBaseAttributes()
         {
-            int num = 0;
-            int num2 = 0;
+            int addr;
+            int value;
             foreach (DataValue<int> attr in this.BasicAttr)
             {
-                num = this.BaseAddress + attr.Address;
-                num2 = attr.Value;
+                addr = this.BaseAddress + attr.Address;
+                value = attr.Value;
                 // This keeps the position or hidden-trait flag in bit 7 of the same byte, whether
                 // or not SavePosition runs afterwards.
-                num2 |= Common.MemoryOperator.ReadMemoryValue(num, this.GameName, 1) & 0x80;
-                Common.MemoryOperator.WriteMemoryValue(num, this.GameName, num2, 1);
+                value |= Common.MemoryOperator.ReadMemoryValue(addr, this.GameName, 1) & 0x80;
+                Common.MemoryOperator.WriteMemoryValue(addr, this.GameName, value, 1);
             }
             // This is the inverse of the load shift. For example, Total 255 becomes 0x1FE0 and is
             // written as a 16-bit value at -8.
-            num2 = this.Total << 5;
-            num = this.BaseAddress + this._TotalData.Address;
-            Common.MemoryOperator.WriteMemoryValue(num, this.GameName, num2, 2);
+            value = this.Total << 5;
+            addr = this.BaseAddress + this._TotalData.Address;
+            Common.MemoryOperator.WriteMemoryValue(addr, this.GameName, value, 2);
             SaveComboBox();
         }
 
@@ -539,26 +527,26 @@ namespace drateren.Plugins
         /// </summary>
         private void SaveComboBox()
         {
-            int num = this.BaseAddress + this._UnusedFootExactData.Address;
+            int addr = this.BaseAddress + this._UnusedFootExactData.Address;
             // State must be 0 to 7 and UnusedFootExact 0 to 7. For example, State 2 and
             // UnusedFootExact 3 give 0b011010 = 0x1A.
-            int num2 = this.State | (this.UnusedFootExact << 3);
-            Common.MemoryOperator.WriteMemoryValue(num, this.GameName, num2, 1);
-            num = this.BaseAddress + this._UnusedFootUseData.Address;
+            int value = this.State | (this.UnusedFootExact << 3);
+            Common.MemoryOperator.WriteMemoryValue(addr, this.GameName, value, 1);
+            addr = this.BaseAddress + this._UnusedFootUseData.Address;
             // For example, UnusedFootUse 3 and Injured 2 give (3 | 16) << 3 = 0x98, which
             // LoadComboBox reads back as 3 and 2.
-            num2 = (this.UnusedFootUse | (this.Injured << 3)) << 3;
-            Common.MemoryOperator.WriteMemoryValue(num, this.GameName, num2, 1);
+            value = (this.UnusedFootUse | (this.Injured << 3)) << 3;
+            Common.MemoryOperator.WriteMemoryValue(addr, this.GameName, value, 1);
 
-            num = this.BaseAddress + _进攻意识.Address;
+            addr = this.BaseAddress + _进攻意识.Address;
             // Reads the current byte and clears bits 0-1, so that bit 7 (P18) and the other bits
             // survive and the new 2-bit value replaces the old one.
-            num2 = (this.ReadMemory(num, 1) & ~3) | this._进攻意识.Value;
-            Common.MemoryOperator.WriteMemoryValue(num, this.GameName, num2, 1);
+            value = (this.ReadMemory(addr, 1) & ~3) | this._进攻意识.Value;
+            Common.MemoryOperator.WriteMemoryValue(addr, this.GameName, value, 1);
 
-            num = this.BaseAddress + _防守意识.Address;
-            num2 = (this.ReadMemory(num, 1) & ~3) | this._防守意识.Value;
-            Common.MemoryOperator.WriteMemoryValue(num, this.GameName, num2, 1);
+            addr = this.BaseAddress + _防守意识.Address;
+            value = (this.ReadMemory(addr, 1) & ~3) | this._防守意识.Value;
+            Common.MemoryOperator.WriteMemoryValue(addr, this.GameName, value, 1);
         }
 
         /// <summary>
@@ -567,21 +555,21 @@ namespace drateren.Plugins
         /// </summary>
         private void SaveHiddenAttr()
         {
-            int num = 0;
-            int num2 = 0;
-            foreach (Data<bool> Data in this.BuildHiddenAttributes())
+            int addr;
+            int value;
+            foreach (Data<bool> attr in this.BuildHiddenAttributes())
             {
-                num = this.BaseAddress + Data.Address;
-                num2 = this.ReadMemory(num, 1);
-                if (Data.Value)
+                addr = this.BaseAddress + attr.Address;
+                value = this.ReadMemory(addr, 1);
+                if (attr.Value)
                 {
-                    num2 |= 0x80;
+                    value |= 0x80;
                 }
                 else
                 {
-                    num2 &= 0x7f;
+                    value &= 0x7f;
                 }
-                Common.MemoryOperator.WriteMemoryValue(num, this.GameName, num2, 1);
+                Common.MemoryOperator.WriteMemoryValue(addr, this.GameName, value, 1);
             }
         }
 
@@ -594,9 +582,7 @@ namespace drateren.Plugins
             // Name must be non-null; Encoding.GetBytes throws ArgumentNullException on null. The
             // same applies to ShirtName below.
             this.WriteName(Encoding.UTF8.GetBytes(this.Name), this.NameAddress);
-            byte[] bytes = Encoding.ASCII.GetBytes(this.ShirtName);
-            int addr = this.NameAddress + 0x2e;
-            this.WriteName(bytes, addr);
+            this.WriteName(Encoding.ASCII.GetBytes(this.ShirtName), this.NameAddress + 0x2e);
         }
 
         /// <summary>
@@ -613,17 +599,14 @@ namespace drateren.Plugins
         /// </summary>
         private void SavePosition()
         {
-            Data<bool> position;
-            int num;
-            int num2;
             Data<bool>[] positions = this.BuildPositions();
             for (int i = 0; i < positions.Length; i++)
             {
-                position = positions[i];
-                num = this.BaseAddress + position.Address;
-                num2 = this.ReadMemory(num, 1);
-                num2 = position.Value ? (num2 | 0x80) : (num2 & 0x7f);
-                Common.MemoryOperator.WriteMemoryValue(num, this.GameName, num2, 1);
+                Data<bool> position = positions[i];
+                int addr = this.BaseAddress + position.Address;
+                int value = this.ReadMemory(addr, 1);
+                value = position.Value ? (value | 0x80) : (value & 0x7f);
+                Common.MemoryOperator.WriteMemoryValue(addr, this.GameName, value, 1);
             }
         }
 
@@ -633,32 +616,32 @@ namespace drateren.Plugins
         /// </summary>
         private void SaveSkills()
         {
-            int num = this.ReadMemory(this.BaseAddress + 0x24, 1);
-            num = this.S01 ? (num | 1) : (num & 0xfe);
-            num = this.S02 ? (num | 2) : (num & 0xfd);
+            int flags = this.ReadMemory(this.BaseAddress + 0x24, 1);
+            flags = this.S01 ? (flags | 1) : (flags & 0xfe);
+            flags = this.S02 ? (flags | 2) : (flags & 0xfd);
             // Byte 0x24 is written again further down from P02..P08 as a whole byte. That later
             // write decides the final value of bits 0-6 and sets bit 7 to zero.
-            Common.MemoryOperator.WriteMemoryValue(this.BaseAddress + 0x24, this.GameName, num, 1);
-            this.写与80值(this.BaseAddress + 30, this.S03);
+            Common.MemoryOperator.WriteMemoryValue(this.BaseAddress + 0x24, this.GameName, flags, 1);
+            this.写与80值(this.BaseAddress + 0x1e, this.S03);
             this.写与80值(this.BaseAddress + 0x1d, this.S04);
-            num = this.ReadMemory(this.BaseAddress + 0x21, 1);
-            num = this.S06 ? (num | 2) : (num & 0xfd);
-            num = this.S08 ? (num | 0x80) : (num & 0x7f);
-            num = this.S09 ? (num | 8) : (num & 0xf7);
-            Common.MemoryOperator.WriteMemoryValue(this.BaseAddress + 0x21, this.GameName, num, 1);
+            flags = this.ReadMemory(this.BaseAddress + 0x21, 1);
+            flags = this.S06 ? (flags | 2) : (flags & 0xfd);
+            flags = this.S08 ? (flags | 0x80) : (flags & 0x7f);
+            flags = this.S09 ? (flags | 8) : (flags & 0xf7);
+            Common.MemoryOperator.WriteMemoryValue(this.BaseAddress + 0x21, this.GameName, flags, 1);
             this.写与80值(this.BaseAddress + 0x1f, this.S10);
-            num = this.ReadMemory(this.BaseAddress + 0x22, 1);
-            num = this.S11 ? (num | 2) : (num & 0xfd);
-            num = this.S12 ? (num | 1) : (num & 0xfe);
-            Common.MemoryOperator.WriteMemoryValue(this.BaseAddress + 0x22, this.GameName, num, 1);
-            num = this.ReadMemory(this.BaseAddress + 0x23, 1);
-            num = this.S13 ? (num | 0x10) : (num & 0xef);
-            num = this.S07 ? (num | 8) : (num & 0xf7);
-            Common.MemoryOperator.WriteMemoryValue(this.BaseAddress + 0x23, this.GameName, num, 1);
-            num = this.ReadMemory(this.BaseAddress + 40, 1);
-            num = this.S05 ? (num | 1) : (num & 0xfe);
-            num = this.S14 ? (num | 0x10) : (num & 0xef);
-            Common.MemoryOperator.WriteMemoryValue(this.BaseAddress + 40, this.GameName, num, 1);
+            flags = this.ReadMemory(this.BaseAddress + 0x22, 1);
+            flags = this.S11 ? (flags | 2) : (flags & 0xfd);
+            flags = this.S12 ? (flags | 1) : (flags & 0xfe);
+            Common.MemoryOperator.WriteMemoryValue(this.BaseAddress + 0x22, this.GameName, flags, 1);
+            flags = this.ReadMemory(this.BaseAddress + 0x23, 1);
+            flags = this.S13 ? (flags | 0x10) : (flags & 0xef);
+            flags = this.S07 ? (flags | 8) : (flags & 0xf7);
+            Common.MemoryOperator.WriteMemoryValue(this.BaseAddress + 0x23, this.GameName, flags, 1);
+            flags = this.ReadMemory(this.BaseAddress + 0x28, 1);
+            flags = this.S05 ? (flags | 1) : (flags & 0xfe);
+            flags = this.S14 ? (flags | 0x10) : (flags & 0xef);
+            Common.MemoryOperator.WriteMemoryValue(this.BaseAddress + 0x28, this.GameName, flags, 1);
             // This runs after the write of S13 and S07 to 0x23 and reads the byte again, so those
             // two bits are kept when bit 7 is changed.
             this.写与80值(this.BaseAddress + 0x23, this.P01);
@@ -682,10 +665,10 @@ namespace drateren.Plugins
             list2.Add(this.P14);
             // P09..P14 map to bits 0-5 of byte 0x25, and bits 6-7 are written as zero.
             this.连续的复选框写入(list2, this.BaseAddress + 0x25);
-            num = this.ReadMemory(this.BaseAddress + 0x27, 1);
-            num = this.P15 ? (num | 1) : (num & 0xfe);
-            num = this.P16 ? (num | 2) : (num & 0xfd);
-            Common.MemoryOperator.WriteMemoryValue(this.BaseAddress + 0x27, this.GameName, num, 1);
+            flags = this.ReadMemory(this.BaseAddress + 0x27, 1);
+            flags = this.P15 ? (flags | 1) : (flags & 0xfe);
+            flags = this.P16 ? (flags | 2) : (flags & 0xfd);
+            Common.MemoryOperator.WriteMemoryValue(this.BaseAddress + 0x27, this.GameName, flags, 1);
             this.写与80值(this.BaseAddress + 0x16, this.P17);
             this.写与80值(this.BaseAddress + 0x17, this.P18);
         }
@@ -703,11 +686,9 @@ namespace drateren.Plugins
         /// </summary>
         private void WriteName(byte[] bytes, int addr)
         {
-            byte[] data = bytes;
-            for (int i = 0; i < data.Length; i++)
+            for (int i = 0; i < bytes.Length; i++)
             {
-                byte b = data[i];
-                Common.MemoryOperator.WriteMemoryValue(addr, this.GameName, b, 1);
+                Common.MemoryOperator.WriteMemoryValue(addr, this.GameName, bytes[i], 1);
                 addr++;
             }
             // The terminator lets GetName stop at the end of the new text, even when the old name
@@ -729,18 +710,15 @@ namespace drateren.Plugins
         /// </summary>
         private List<bool> 连续的复选框(int value, int count)
         {
-            List<bool> list = new List<bool>(count);
-            int num = 0;
-            int num2 = 1;
+            List<bool> bits = new List<bool>(count);
             for (int i = 0; i < count; i++)
             {
                 // Math.Pow returns a double, but powers of two below 2^31 are exact, so the cast
                 // gives the bit mask 1 << i.
-                num2 = (int) Math.Pow(2.0, (double) i);
-                num = (value & num2) >> i;
-                list.Add(num == 1);
+                int mask = (int) Math.Pow(2.0, i);
+                bits.Add((value & mask) >> i == 1);
             }
-            return list;
+            return bits;
         }
 
         /// <summary>
@@ -749,16 +727,16 @@ namespace drateren.Plugins
         /// </summary>
         private void 连续的复选框写入(List<bool> list, int addr)
         {
-            int num = 0;
+            int value = 0;
             for (int i = 0; i < list.Count; i++)
             {
                 if (list[i])
                 {
                     // Entry i adds 2^i. For example, [true, false, true] gives 1 + 4 = 5.
-                    num += (int) Math.Pow(2.0, (double) i);
+                    value += (int) Math.Pow(2.0, i);
                 }
             }
-            Common.MemoryOperator.WriteMemoryValue(addr, this.GameName, num, 1);
+            Common.MemoryOperator.WriteMemoryValue(addr, this.GameName, value, 1);
         }
 
         /// <summary>
@@ -767,9 +745,9 @@ namespace drateren.Plugins
         /// </summary>
         private void 写与80值(int addr, bool appendOrCancel)
         {
-            int num = this.ReadMemory(addr, 1);
-            num = appendOrCancel ? (num | 0x80) : (num & 0x7f);
-            Common.MemoryOperator.WriteMemoryValue(addr, this.GameName, num, 1);
+            int value = this.ReadMemory(addr, 1);
+            value = appendOrCancel ? (value | 0x80) : (value & 0x7f);
+            Common.MemoryOperator.WriteMemoryValue(addr, this.GameName, value, 1);
         }
 
         public int Age
